@@ -128,9 +128,9 @@ namespace SyleLio.Extensions
 
         public static double ForceRounding(this double value)
         {
-            // Round-trips through the default string form, which keeps 15 significant digits,
+            // Round-trips through the "G15" string form, which keeps 15 significant digits,
             // dropping tiny tails; it uses the current culture both ways.
-            return double.Parse(value.ToString(), System.Globalization.NumberStyles.Any);
+            return double.Parse(value.ToString("G15"), System.Globalization.NumberStyles.Any);
         }
 
 

@@ -132,18 +132,16 @@ namespace SyleLio.Extensions
             StringBuilder sb = new StringBuilder();
             int count = 0;
             int total = 0;
-            sb.Append(total.ToString("X8") + ": ");
             foreach (var b in bytes)
             {
+                if (count == 0)
+                    sb.Append(total.ToString("X8") + ": ");
                 sb.Append(b.ToString("X2") + " ");
                 total++;
                 if (count++ > 14)
                 {
                     count = 0;
                     sb.AppendLine();
-                    // An input that is a multiple of 16 long ends with a bare offset label, which
-                    // Trim keeps.
-                    sb.Append(total.ToString("X8") + ": ");
                 }
             }
             return sb.ToString().Trim();

@@ -44,6 +44,14 @@ namespace SyleLio.Extensions.Tests
         }
 
         [Fact]
+        public void ForceRoundingDropsBinaryNoise()
+        {
+            Assert.Equal(0.3, (0.1 + 0.2).ForceRounding());
+            Assert.Equal(1.21, (1.1 * 1.1).ForceRounding());
+            Assert.Equal(2.5, 2.5.ForceRounding());
+        }
+
+        [Fact]
         public void MantissaAndExponent()
         {
             Assert.Equal(1.2345, 12345.0.GetMantissa());

@@ -57,6 +57,15 @@ namespace SyleLio.Extensions.Tests
         }
 
         [Fact]
+        public void LabelledHexDumpHasNoBareLabel()
+        {
+            var row = "00000000: 00 01 02 03 04 05 06 07 08 09 0A 0B 0C 0D 0E 0F";
+            Assert.Equal(row, Enumerable.Range(0, 16).Select(i => (byte)i).ToDebugString16WLabelled());
+            Assert.Equal(row + " " + Environment.NewLine + "00000010: 10 11 12 13",
+                Enumerable.Range(0, 20).Select(i => (byte)i).ToDebugString16WLabelled());
+        }
+
+        [Fact]
         public void RemoveInvalidXMLCharsReplacesThem()
         {
             Assert.Equal("a_b_c\td", StringExtensions.RemoveInvalidXMLChars("a\u0001b\uD800c\td"));
