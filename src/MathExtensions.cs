@@ -18,26 +18,26 @@ namespace SyleLio.Extensions
                 throw new ArgumentException("source");
             }
 
-            // Welford's method: num1 is the running mean, num2 the sum of squared deviations, num3
-            // the previous mean; this avoids the precision loss of summing squares.
-            double num1 = 0.0;
-            double num2 = 0.0;
-            double num3 = 0.0;
-            int num4 = 0;
+            // Welford's method: mean is the running mean, sumOfSquares the sum of squared
+            // deviations; this avoids the precision loss of summing squares.
+            double mean = 0.0;
+            double sumOfSquares = 0.0;
+            double previousMean = 0.0;
+            int count = 0;
 
             foreach (var d in source)
             {
-                // Example for 2, 4: after 2, mean 2 and num2 0; after 4, mean 3 and num2 += 2*1,
-                // giving sqrt(2/2) = 1.
-                num4++;
-                num3 = num1;
-                num1 += (d - num3) / (double)num4;
-                num2 += (d - num3) * (d - num1);
+                // Example for 2, 4: after 2, mean 2 and sumOfSquares 0; after 4, mean 3 and
+                // sumOfSquares += 2*1, giving sqrt(2/2) = 1.
+                count++;
+                previousMean = mean;
+                mean += (d - previousMean) / count;
+                sumOfSquares += (d - previousMean) * (d - mean);
             }
 
             // Divides by n, not n-1, giving the population figure; an empty source gives 0/0,
             // which is NaN.
-            return Math.Sqrt(num2 / (double)num4);
+            return Math.Sqrt(sumOfSquares / count);
         }
 
         public static double StandardDeviation<TSource>(this IEnumerable<TSource> source, Func<TSource, double> selector)
